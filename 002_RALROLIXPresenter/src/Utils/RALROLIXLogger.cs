@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Diagnostics;
+
+namespace RALROLIXPresenter.Utils
+{
+    public static class RALROLIXLogger
+    {
+        public enum RALROLIXLogLevel
+        {
+            Info = 0,
+            Debug = 1,
+            Warning = 2,
+            Error = 3,
+        }
+        
+        private static object syncRoot = new System.Object();
+        public static void WriteLog(RALROLIXLogLevel level, string message)
+        {
+            // The lock serializes writers, since parallel discovery can log from several threads
+            // at once.
+            lock (syncRoot)
+            {
+                
+            
+                StreamWriter logWriter = null;
+                try
+                {
+                    string roamingPrefix;
+                    roamingPrefix = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+
+                    // This folder is created but the log is written under the Logs folder below,
+                    // directly under the roaming folder.
+                    string m_exePath = roamingPrefix + "\\ZALRALIO\\";
+                    if (!Directory.Exists(m_exePath))
+                        Directory.CreateDirectory(m_exePath);
+
+                    m_exePath = roamingPrefix + "\\Logs\\";
+                    if (!Directory.Exists(m_exePath))
+                        Directory.CreateDirectory(m_exePath);
+
+                
+                    // The path contains a double backslash, which Windows accepts.
+                    string filename = m_exePath + "\\RALROLIXNetUi.log";
+
+                    logWriter = new StreamWriter(filename, true);
+
+                    string lvl = Enum.GetName(typeof(RALROLIXLogLevel), level);
+                
+                    if(lvl != null)
+                        logWriter.WriteLine(DateTime.Now.ToString() + ":" + DateTime.Now.Millisecond.ToString() + ":" + lvl.ToUpper() + ": " + message);
+                    else
+                        logWriter.WriteLine(DateTime.Now.ToString() + ":" + DateTime.Now.Millisecond.ToString() + ": " + message);
+
+                    logWriter.Flush();
+                    // Close the stream   
+                    logWriter.Close();
+                    FileInfo logfileInfo = new FileInfo(filename);
+                    // Size in KiB; rotation starts at 1024 KiB, for example a 1,048,576-byte file
+                    // gives 1024.
+                    long filesize = logfileInfo.Length/1024;
+                    if (filesize >= 1024)
+                    {
+                        DateTime dt = DateTime.Now;
+                        // One zip per calendar day; entries in the same day are told apart by the
+                        // time-stamped file name.
+                        string zipFile = m_exePath + "\\AppLog_" + dt.Day + "_" + dt.Month + "_" + dt.Year + ".zip";
+                        string fileToAdd = m_exePath + "\\" + dt.Hour + "_" + dt.Minute + "_" + dt.Second + "_" + dt.Millisecond + "_.log";
+                        // The move is done before zipping so the next write starts a new log; the
+                        // final Delete on filename then finds nothing to delete.
+                        File.Move(filename, fileToAdd);
+                        ZipFileCompressor.AddFileToZip(zipFile, fileToAdd);
+                        File.Delete(fileToAdd);
+                        File.Delete(filename);
+                    }
+
+                }
+                catch (Exception)
+                {
+                    throw;
+                }
+            }
+
+     
+        }
+    }
+}
