@@ -1,0 +1,14 @@
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace CallaLor
+{
+    public partial class AboutForm : Form
+    {
+        public AboutForm()
+        {
+            InitializeComponent();
+            versionLabel.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version;
+        }
+    }
+}
