@@ -29,13 +29,12 @@ namespace RALROLIXPresenter.Utils
                     string roamingPrefix;
                     roamingPrefix = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 
-                    // This folder is created but the log is written under the Logs folder below,
-                    // directly under the roaming folder.
+                    // The log is written to the Logs folder inside the program's own folder.
                     string m_exePath = roamingPrefix + "\\ZALRALIO\\";
                     if (!Directory.Exists(m_exePath))
                         Directory.CreateDirectory(m_exePath);
 
-                    m_exePath = roamingPrefix + "\\Logs\\";
+                    m_exePath = m_exePath + "Logs\\";
                     if (!Directory.Exists(m_exePath))
                         Directory.CreateDirectory(m_exePath);
 
