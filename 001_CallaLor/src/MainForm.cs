@@ -350,13 +350,17 @@ namespace CallaLor
             }
 
             // With a channel count, "a | b" is produced only for exactly 2 channels and a
-            // non-empty first bitrate. Any other count leaves DevBitrate unset. int.Parse runs
+            // non-empty first bitrate. Any other count gives the first bitrate. int.Parse runs
             // only when the first bitrate is non-empty, and throws on a non-numeric count.
             if (!device.DevNoOfChannels.Equals(""))
             {
                 if (!device.DevBitrate1.Equals("") && int.Parse(device.DevNoOfChannels) == 2)
                 {
                     item.DevBitrate = device.DevBitrate1 + " | " + device.DevBitrate2;
+                }
+                else
+                {
+                    item.DevBitrate = device.DevBitrate1;
                 }
             }
             else
