@@ -142,8 +142,8 @@ namespace CallaLor
                 dataGridView.Columns["LastDiscoveredTime"].Width = 70;
                 dataGridView.Columns["State"].Width = 70;
                 dataGridView.Columns["DevFwVersion"].Width = 90;
-                dataGridView.Columns["DevBitrate"].Width = 70;
-                dataGridView.Columns["VideoInput"].Width = 100;
+                dataGridView.Columns["DevBitrate"].Width = 80;
+                dataGridView.Columns["VideoInput"].Width = 110;
 
                 
             }
