@@ -1223,7 +1223,7 @@ namespace CallaLor
             if (dataGridView.InvokeRequired)
             {
                 var act = new Action<Action>(DataGridViewInvoke);
-                Invoke(act, action);
+                dataGridView.Invoke(act, action);
             }
             else
             {
@@ -1321,7 +1321,8 @@ namespace CallaLor
 
         private int ColumnIndex(string name)
         {
-            return dataGridView.Columns[name].Index;
+            // Mono raises CellFormatting while it rebinds the grid, after the named column is gone.
+            return dataGridView.Columns.Contains(name) ? dataGridView.Columns[name].Index : -1;
         }
     }
 }
