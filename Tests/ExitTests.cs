@@ -9,7 +9,7 @@ namespace CallaLor.Tests
     {
         private static string Xdotool(string arguments)
         {
-            using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (Process xdotool = Process.Start(new ProcessStartInfo("timeout", "20 xdotool " + arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 string output = xdotool.StandardOutput.ReadToEnd().Trim();
                 xdotool.WaitForExit();
@@ -31,7 +31,12 @@ namespace CallaLor.Tests
                 string window = Xdotool("search --sync --onlyvisible --name \"ZALRALIO Management Tool\"");
                 Xdotool("sleep 2 mousemove --window " + window + " 42 14 click 1 sleep 1 mousemove --window " + window + " 62 62 click 1");
 
-                Assert.True(program.WaitForExit(20000));
+                bool ended = program.WaitForExit(20000);
+                if (!ended)
+                {
+                    program.Kill();
+                }
+                Assert.True(ended);
             }
         }
     }
