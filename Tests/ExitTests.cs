@@ -36,6 +36,7 @@ namespace CallaLor.Tests
                 {
                     program.Kill();
                 }
+                Assert.NotEqual("", window);
                 Assert.True(ended);
             }
         }
