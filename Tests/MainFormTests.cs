@@ -175,28 +175,23 @@ namespace CallaLor.Tests
         }
 
         /// <summary>
-        /// Debian's Mono 6.8 runs a URL given to Process.Start as a program found on PATH and
-        /// never hands it to xdg-open, so a program named after each device page records what the
-        /// system was asked to open.
+        /// A program named xdg-open first on PATH stands in for the browser and records the page
+        /// it is asked for.
         /// </summary>
         [Fact]
         public void Launch_web_browser_and_double_click_ask_the_system_for_the_device_page()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "http:")).Parent.FullName;
-            foreach (string ip in new[] { "192.168.1.20", "192.168.1.21", "192.168.1.150" })
-            {
-                string page = Path.Combine(folder, "http:", ip);
-                File.WriteAllText(page, "#!/bin/sh\necho \"$0\" >> " + folder + "/asked\n");
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + page) { UseShellExecute = false }).WaitForExit();
-            }
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             string asked = Path.Combine(folder, "asked");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + asked + "\n");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + Path.Combine(folder, "xdg-open")) { UseShellExecute = false }).WaitForExit();
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
             try
             {
                 using (var program = new RunningProgram())
                 {
-                    Func<string[]> pages = () => File.Exists(asked) ? File.ReadAllLines(asked).Select(line => line.Substring(folder.Length + 1)).ToArray() : new string[0];
+                    Func<string[]> pages = () => File.Exists(asked) ? File.ReadAllLines(asked) : new string[0];
                     program.Select("Studio-A", "Wall-1");
                     program.Click("launchWebBrowserToolStripMenuItem");
                     PumpUntil(() => pages().Length == 2);

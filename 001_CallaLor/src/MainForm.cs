@@ -788,7 +788,7 @@ namespace CallaLor
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     var device = row.DataBoundItem as DeviceDataRow;
-                    Process.Start("http://" + device.IPAddress);
+                    OpenWebPage("http://" + device.IPAddress);
                 }
             }
             catch (Exception x)
@@ -1273,7 +1273,7 @@ namespace CallaLor
                 if (dataGridView.SelectedRows.Count > 0)
                 {
                     var device = dataGridView.SelectedRows[0].DataBoundItem as DeviceDataRow;
-                    Process.Start("http://" + device.IPAddress);
+                    OpenWebPage("http://" + device.IPAddress);
                 }
             }
             catch (Exception x)
@@ -1316,6 +1316,19 @@ namespace CallaLor
             foreach (var item in dividedColumns)
             {
                 item.Redraw(sender as DataGridView, e.Graphics);
+            }
+        }
+
+        private static void OpenWebPage(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Win32Exception)
+            {
+                // Debian's Mono 6.8 does not hand a URL to the desktop's opener itself.
+                Process.Start("xdg-open", url);
             }
         }
 
