@@ -50,6 +50,18 @@ namespace CallaLor.Tests
                 Assert.Equal("online", row.Cells["State"].FormattedValue);
                 Assert.Equal(Color.LightGreen, stateColor);
 
+                Action columnsAreSetUp = () =>
+                {
+                    Assert.Equal("IP Address", program.Grid.Columns["IPAddress"].HeaderText);
+                    Assert.False(program.Grid.Columns["LastDiscoveredTime"].Visible);
+                    Assert.True(program.Grid.Columns["IPAddress"].Width >= 140);
+                };
+                columnsAreSetUp();
+                program.Field<CheckBox>("ipAddressFilterCheckBox").Checked = true;
+                columnsAreSetUp();
+                program.Field<CheckBox>("ipAddressFilterCheckBox").Checked = false;
+                columnsAreSetUp();
+
                 Assert.Equal(5000, program.Field<Timer>("timeRefreshList").Interval);
                 program.AddToTable("192.168.1.22;255.255.255.0;00:1A:2B:3C:4D:04;192.168.1.1;Static;Encoder;Studio-B;SDI;1;4.1;;;locked;;3000;;admin;admin;off");
                 PumpUntil(() => program.Grid.Rows.Count == 4);

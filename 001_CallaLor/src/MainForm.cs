@@ -89,69 +89,9 @@ namespace CallaLor
                 throw;
             }
 
-            foreach (DataGridViewColumn col in dataGridView.Columns)
-            {
-                col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                col.DefaultCellStyle.Font = cellFont;
-            }
-
             dataGridView.CellBorderStyle = DataGridViewCellBorderStyle.RaisedVertical;
 
-            dataGridView.Columns["DeviceType"].HeaderText = "Device Type";
-            dataGridView.Columns["DeviceName"].HeaderText = "Device Name";
-            dataGridView.Columns["IPMethod"].HeaderText = "IP Method";
-            dataGridView.Columns["IPAddress"].HeaderText = "IP Address";
-            dataGridView.Columns["SubnetMask"].HeaderText = "Subnet Mask";
-            dataGridView.Columns["DefaultGateway"].HeaderText = "Default Gateway";
-            dataGridView.Columns["MACAddress"].HeaderText = "MAC Address";
-            dataGridView.Columns["LastDiscoveredTime"].HeaderText = "Last Discovered Time";
-            dataGridView.Columns["DevFwVersion"].HeaderText = "FW version";
-            dataGridView.Columns["DevBitrate"].HeaderText = "Bitrate";
-            dataGridView.Columns["VideoInput"].HeaderText = "Video Input";
-
-
-            // Shows times such as "3:07:09 PM". The column itself is hidden.
-            dataGridView.Columns["LastDiscoveredTime"].DefaultCellStyle.Format = "h:mm:ss tt";
-
-            dataGridView.Columns["LastDiscoveredTime"].Visible = false;
-
-            try
-            {
-                
-                dataGridView.Columns["DeviceType"].MinimumWidth = 60;
-                dataGridView.Columns["DeviceName"].MinimumWidth = 90;
-                dataGridView.Columns["IPMethod"].MinimumWidth = 60;
-                dataGridView.Columns["IPAddress"].MinimumWidth = 140;
-                dataGridView.Columns["SubnetMask"].MinimumWidth = 140;
-                dataGridView.Columns["DefaultGateway"].MinimumWidth = 140;
-                dataGridView.Columns["MACAddress"].MinimumWidth = 140;
-                dataGridView.Columns["LastDiscoveredTime"].MinimumWidth = 70;
-                dataGridView.Columns["State"].MinimumWidth = 60;
-                dataGridView.Columns["DevFwVersion"].MinimumWidth = 90;
-                dataGridView.Columns["DevBitrate"].MinimumWidth = 80;
-                dataGridView.Columns["VideoInput"].MinimumWidth = 110;
-
-
-                dataGridView.Columns["DeviceType"].Width = 60;
-                dataGridView.Columns["DeviceName"].Width = 90;
-                dataGridView.Columns["IPMethod"].Width = 70;
-                dataGridView.Columns["IPAddress"].Width = 140;
-                dataGridView.Columns["SubnetMask"].Width = 140;
-                dataGridView.Columns["DefaultGateway"].Width = 140;
-                dataGridView.Columns["MACAddress"].Width = 140;
-                dataGridView.Columns["LastDiscoveredTime"].Width = 70;
-                dataGridView.Columns["State"].Width = 70;
-                dataGridView.Columns["DevFwVersion"].Width = 90;
-                dataGridView.Columns["DevBitrate"].Width = 80;
-                dataGridView.Columns["VideoInput"].Width = 110;
-
-                
-            }
-            catch (Exception x)
-            {
-                RALROLIXLogger.WriteLog(RALROLIXLogger.RALROLIXLogLevel.Error, "Exception occured: " + x.Message);
-                throw;
-            }
+            SetUpColumns();
             
 
             // handling double column cells for IP address
@@ -235,6 +175,83 @@ namespace CallaLor
             RALROLIXLogger.WriteLog(RALROLIXLogger.RALROLIXLogLevel.Info, "Initialized");
         }
         #endregion
+
+        /// <summary>
+        /// Sets up the grid's auto-generated columns. Mono's DataGridView builds new ones whenever
+        /// it binds again, so this runs again then (dataGridView_DataBindingComplete).
+        /// </summary>
+        private void SetUpColumns()
+        {
+            foreach (DataGridViewColumn col in dataGridView.Columns)
+            {
+                col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                col.DefaultCellStyle.Font = cellFont;
+            }
+
+            dataGridView.Columns["DeviceType"].HeaderText = "Device Type";
+            dataGridView.Columns["DeviceName"].HeaderText = "Device Name";
+            dataGridView.Columns["IPMethod"].HeaderText = "IP Method";
+            dataGridView.Columns["IPAddress"].HeaderText = "IP Address";
+            dataGridView.Columns["SubnetMask"].HeaderText = "Subnet Mask";
+            dataGridView.Columns["DefaultGateway"].HeaderText = "Default Gateway";
+            dataGridView.Columns["MACAddress"].HeaderText = "MAC Address";
+            dataGridView.Columns["LastDiscoveredTime"].HeaderText = "Last Discovered Time";
+            dataGridView.Columns["DevFwVersion"].HeaderText = "FW version";
+            dataGridView.Columns["DevBitrate"].HeaderText = "Bitrate";
+            dataGridView.Columns["VideoInput"].HeaderText = "Video Input";
+
+
+            // Shows times such as "3:07:09 PM". The column itself is hidden.
+            dataGridView.Columns["LastDiscoveredTime"].DefaultCellStyle.Format = "h:mm:ss tt";
+
+            dataGridView.Columns["LastDiscoveredTime"].Visible = false;
+
+            try
+            {
+                
+                dataGridView.Columns["DeviceType"].MinimumWidth = 60;
+                dataGridView.Columns["DeviceName"].MinimumWidth = 90;
+                dataGridView.Columns["IPMethod"].MinimumWidth = 60;
+                dataGridView.Columns["IPAddress"].MinimumWidth = 140;
+                dataGridView.Columns["SubnetMask"].MinimumWidth = 140;
+                dataGridView.Columns["DefaultGateway"].MinimumWidth = 140;
+                dataGridView.Columns["MACAddress"].MinimumWidth = 140;
+                dataGridView.Columns["LastDiscoveredTime"].MinimumWidth = 70;
+                dataGridView.Columns["State"].MinimumWidth = 60;
+                dataGridView.Columns["DevFwVersion"].MinimumWidth = 90;
+                dataGridView.Columns["DevBitrate"].MinimumWidth = 80;
+                dataGridView.Columns["VideoInput"].MinimumWidth = 110;
+
+
+                dataGridView.Columns["DeviceType"].Width = 60;
+                dataGridView.Columns["DeviceName"].Width = 90;
+                dataGridView.Columns["IPMethod"].Width = 70;
+                dataGridView.Columns["IPAddress"].Width = 140;
+                dataGridView.Columns["SubnetMask"].Width = 140;
+                dataGridView.Columns["DefaultGateway"].Width = 140;
+                dataGridView.Columns["MACAddress"].Width = 140;
+                dataGridView.Columns["LastDiscoveredTime"].Width = 70;
+                dataGridView.Columns["State"].Width = 70;
+                dataGridView.Columns["DevFwVersion"].Width = 90;
+                dataGridView.Columns["DevBitrate"].Width = 80;
+                dataGridView.Columns["VideoInput"].Width = 110;
+
+                
+            }
+            catch (Exception x)
+            {
+                RALROLIXLogger.WriteLog(RALROLIXLogger.RALROLIXLogLevel.Error, "Exception occured: " + x.Message);
+                throw;
+            }
+        }
+
+        private void dataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset)
+            {
+                SetUpColumns();
+            }
+        }
 
         /// <summary>
         /// restores the previous device state once a temporary message has expired
