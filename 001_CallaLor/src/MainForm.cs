@@ -159,6 +159,10 @@ namespace CallaLor
             timeRefreshList.Enabled = true;
             threadList = new List<Thread>();
 
+            // The grid's handle is made first: without it InvokeRequired answers false, and
+            // DataGridViewInvoke would run the replies on the presenter's threads.
+            var gridHandle = dataGridView.Handle;
+
             // The first discovery starts now instead of after the first interval. The list is
             // still empty, so the removal pass does nothing.
             timeRefreshList_Tick(null, null);
