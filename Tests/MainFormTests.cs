@@ -65,6 +65,11 @@ namespace CallaLor.Tests
                 Assert.Equal(5000, program.Field<Timer>("timeRefreshList").Interval);
                 program.AddToTable("192.168.1.22;255.255.255.0;00:1A:2B:3C:4D:04;192.168.1.1;Static;Encoder;Studio-B;SDI;1;4.1;;;locked;;3000;;admin;admin;off");
                 PumpUntil(() => program.Grid.Rows.Count == 4);
+
+                program.AddToTable("192.168.1.23;255.255.255.0;00:1A:2B:3C:4D:05;192.168.1.1;Static;Encoder;Odd;SDI;two;4.1;;;locked;;3000;;admin;admin;off");
+                program.Call("timeRefreshList_Tick", null, EventArgs.Empty);
+                PumpUntil(() => program.Field<System.Collections.Generic.List<System.Threading.Thread>>("threadList").Count == 0);
+                Assert.Equal(4, program.Grid.Rows.Count);
             }
         }
 

@@ -1201,8 +1201,8 @@ namespace CallaLor
         #region misc
         /// <summary>
         /// Runs a presenter call on a new thread so the UI thread never blocks on network I/O.
-        /// Running threads are tracked in threadList under its lock. Exceptions are logged and then
-        /// rethrown on the worker thread.
+        /// Running threads are tracked in threadList under its lock. Exceptions are logged, not
+        /// rethrown: one left unhandled on the worker thread would end the program.
         /// </summary>
         private void SafeRunAsync(Action action)
         {
@@ -1215,7 +1215,6 @@ namespace CallaLor
                     catch (Exception x)
                     {
                         RALROLIXLogger.WriteLog(RALROLIXLogger.RALROLIXLogLevel.Error, "Exception occured: " + x.Message);
-                        throw;
                     }
                     finally
                     {
