@@ -138,11 +138,12 @@ namespace CallaLor.Tests
             using (var program = new RunningProgram())
             {
                 program.Row("Lobby").State = "rebooting";
+                program.Row("Lobby").LastDiscoveredTime = DateTime.Now.AddSeconds(-14);
                 program.Call("timeRefreshList_Tick", null, EventArgs.Empty);
                 PumpUntil(() => program.Field<System.Collections.Generic.List<System.Threading.Thread>>("threadList").Count == 0);
                 Assert.Equal("rebooting", program.Row("Lobby").State);
 
-                program.Row("Lobby").LastDiscoveredTime = DateTime.Now.AddSeconds(-16);
+                Pump(1.5);
                 program.Call("timeRefreshList_Tick", null, EventArgs.Empty);
                 PumpUntil(() => program.Row("Lobby").State == "online");
             }

@@ -1018,12 +1018,13 @@ namespace CallaLor
                     int index = list.IndexOf(found);
 
                     // A row in "rebooting" stays rebooting if it is rediscovered within 15 s of
-                    // its stored LastDiscoveredTime. After that it comes back online. This branch
-                    // does not set LastDiscoveredTime on the arriving row.
+                    // its stored LastDiscoveredTime. After that it comes back online. Until then the
+                    // arriving row keeps the stored time, so the 15 s do not start again.
                     if (list[index].State == "rebooting")
                     {
                         if ((DateTime.Now - list[index].LastDiscoveredTime).TotalSeconds < 15)
                         {
+                            device.LastDiscoveredTime = list[index].LastDiscoveredTime;
                             device.State = "rebooting";
                         }
                         else
