@@ -232,6 +232,9 @@ namespace CallaLor.Tests
         {
             using (var program = new RunningProgram())
             {
+                program.Grid.ClearSelection();
+                program.Click("setWebInterfaceUserPasswordToolStripMenuItem");
+
                 program.Select("Studio-A", "Wall-1");
                 WhenShown<WebInterfaceCredentialsForm>(form =>
                 {

@@ -783,6 +783,11 @@ namespace CallaLor
         {
             // The dialog shows only the first selected device's IP, but the credentials are
             // applied to every selected row.
+            if (dataGridView.SelectedRows.Count == 0)
+            {
+                return;
+            }
+
             var device = dataGridView.SelectedRows[0].DataBoundItem as DeviceDataRow;
 
             var form = new WebInterfaceCredentialsForm();
