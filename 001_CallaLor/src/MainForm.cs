@@ -280,9 +280,12 @@ namespace CallaLor
 
             foreach (var device in removeKeys)
             {
-                // Restores regardless of the current state, so a "rebooting" set while a message
-                // was pending is overwritten after expiry.
-                device.State = devicesWithMessageState[device];
+                // A "rebooting" set while a message was pending is kept, so reboot tracking
+                // goes on.
+                if (device.State != "rebooting")
+                {
+                    device.State = devicesWithMessageState[device];
+                }
 
                 try
                 {
