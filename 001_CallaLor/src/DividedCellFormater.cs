@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace CallaLor
 {
@@ -179,6 +180,7 @@ namespace CallaLor
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
+            GraphicsState state = g.Save();
             for (int i = 0; i < dataGridView.Rows.Count; i++)
             {
                 int ColumnIndex = this.ColumnIndex;
@@ -196,8 +198,8 @@ namespace CallaLor
                     // must be set.
                     re = new Rectangle(re.X, re.Y, Math.Max(Math.Min((re.Width - 1), MaximumWidth), MinimumWidth), re.Height - 1);
                     // Clipping to the cell's visible area keeps a partly scrolled cell from
-                    // painting over its neighbours.
-                    g.Clip = new Region(rect);
+                    // painting over its neighbours. The clip is restored after the last row.
+                    g.SetClip(rect);
                     int[] widths = GetNormalizedWidth(re.Width);
 
                     if (dataGridView.Rows[i].Selected)
@@ -225,6 +227,8 @@ namespace CallaLor
 
                 }
             }
+            g.Restore(state);
+            sf.Dispose();
             
         }
         private void RedrawSeparator(Graphics g, bool isSelected, Rectangle rect, int[] width, string separator)
