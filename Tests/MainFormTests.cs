@@ -446,7 +446,7 @@ namespace CallaLor.Tests
                 program.RemoveFromTable("Lobby");
                 program.Select("Lobby");
                 program.Click("locateToggleBlinkLEDToolStripMenuItem");
-                Assert.Equal("Unknown response: no device answers at 192.168.1.21", CloseErrorBox());
+                Assert.Equal("Toggle power LED: no device answers at 192.168.1.21", CloseErrorBox());
                 Assert.Equal("192.168.1.20", program.Device("Studio-A")[0]);
             }
         }

@@ -83,7 +83,7 @@ namespace CallaLor.Tests
                 "Set DHCP method: no device answers at 10.9.9.9",
                 "Reboot device: no device answers at 10.9.9.9",
                 "Set login and password: no device answers at 10.9.9.9",
-                "Unknown response: no device answers at 10.9.9.9",
+                "Toggle power LED: no device answers at 10.9.9.9",
             }, view.Heard.Distinct());
         }
 

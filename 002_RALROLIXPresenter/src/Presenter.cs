@@ -316,8 +316,8 @@ namespace RALROLIXPresenter
         {
             switch (requestType)
             {
-                // Every message is prefixed with the request name; an unmatched type, such as the
-                // power toggle, falls to "Unknown response".
+                // Every message is prefixed with the request name; an unmatched type falls to
+                // "Unknown response".
                 case RALROLIXRequestType.RALROLIX_REQ_LISTIP:
                     this._view.OnFailResponse("List of IP addresses: " + message);
                     break;
@@ -332,6 +332,9 @@ namespace RALROLIXPresenter
                     break;                  
                 case RALROLIXRequestType.RALROLIX_REQ_SETLOGINPASSWORD:
                     this._view.OnFailResponse("Set login and password: " + message);
+                    break;
+                case RALROLIXRequestType.RALROLIX_REQ_TOGGLEPOWER:
+                    this._view.OnFailResponse("Toggle power LED: " + message);
                     break;
                 default:
                     this._view.OnFailResponse("Unknown response: " + message);
