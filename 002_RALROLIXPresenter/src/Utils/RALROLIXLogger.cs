@@ -78,6 +78,12 @@ namespace RALROLIXPresenter.Utils
                 {
                     throw;
                 }
+                finally
+                {
+                    // Closes the file also when writing the line failed.
+                    if (logWriter != null)
+                        logWriter.Dispose();
+                }
             }
 
      
