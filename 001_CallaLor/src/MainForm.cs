@@ -784,13 +784,13 @@ namespace CallaLor
 
         private void setWebInterfaceUserPasswordToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The dialog shows only the first selected device's IP, but the credentials are
-            // applied to every selected row.
             if (dataGridView.SelectedRows.Count == 0)
             {
                 return;
             }
 
+            // The dialog shows only the first selected device's IP, but the credentials are
+            // applied to every selected row.
             var device = dataGridView.SelectedRows[0].DataBoundItem as DeviceDataRow;
 
             var form = new WebInterfaceCredentialsForm();
