@@ -109,7 +109,7 @@ namespace CallaLor
             }
 
             {
-                var dividedColumnIP = new DividedCellFormater(ColumnIndex("VideoInput"), 4)
+                var dividedColumnVideoInput = new DividedCellFormater(ColumnIndex("VideoInput"), 4)
                 {
                     HasSeparator = false,
                     MinimumWidth = 100,
@@ -120,20 +120,20 @@ namespace CallaLor
                             [2] = (DividedCellFormaterInnerCellStyle)new DividedCellFormaterInnerCellStyleBool()
                         }
                 };
-                dividedColumnIP.CopyFromGrid(dataGridView);
-                dividedColumnIP.CellFont = cellFont;
-                dividedColumnIP.PartsFont = cellFont;
+                dividedColumnVideoInput.CopyFromGrid(dataGridView);
+                dividedColumnVideoInput.CellFont = cellFont;
+                dividedColumnVideoInput.PartsFont = cellFont;
                 
                 // Styles 0 and 2 match the on/off parts of the VideoInput string. Parts 1 and 3
                 // keep the default style.
-                var styleFirst = (DividedCellFormaterInnerCellStyleBool)dividedColumnIP.Styles[0];
+                var styleFirst = (DividedCellFormaterInnerCellStyleBool)dividedColumnVideoInput.Styles[0];
                 styleFirst.ForeBrush = new SolidBrush(Color.LightCoral);
                 styleFirst.OppositeForeBrush = new SolidBrush(Color.LightGreen);
                 styleFirst.IsBoolType = true;
                 styleFirst.Weight = 0.3;
                 styleFirst.PartFont = new Font("Consolas", 20);
 
-                var styleThird = (DividedCellFormaterInnerCellStyleBool)dividedColumnIP.Styles[2];
+                var styleThird = (DividedCellFormaterInnerCellStyleBool)dividedColumnVideoInput.Styles[2];
                 styleThird.ForeBrush = new SolidBrush(Color.LightCoral);
                 styleThird.OppositeForeBrush = new SolidBrush(Color.LightGreen);
                 styleThird.IsBoolType = true;
@@ -142,9 +142,9 @@ namespace CallaLor
 
                 // Must match the '|' used when building VideoInput strings in OnUpdateDevicesList.
                 // The IP cells use '#' instead.
-                dividedColumnIP.DivideColumnSpliter = "|";
+                dividedColumnVideoInput.DivideColumnSpliter = "|";
 
-                dividedColumns.Add(dividedColumnIP);
+                dividedColumns.Add(dividedColumnVideoInput);
             }
 
             this.DeviceArrivedEvent += new DeviceArrivedHandler(DeviceArrived);

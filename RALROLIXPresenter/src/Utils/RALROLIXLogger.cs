@@ -29,18 +29,18 @@ namespace RALROLIXPresenter.Utils
                     string roamingPrefix;
                     roamingPrefix = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 
-                    // The log is written to the Logs folder inside the program's own folder.
-                    string m_exePath = roamingPrefix + "\\ZALRALIO\\";
-                    if (!Directory.Exists(m_exePath))
-                        Directory.CreateDirectory(m_exePath);
+                    // The log is written to ZALRALIO\Logs in the user's roaming application data.
+                    string logFolder = roamingPrefix + "\\ZALRALIO\\";
+                    if (!Directory.Exists(logFolder))
+                        Directory.CreateDirectory(logFolder);
 
-                    m_exePath = m_exePath + "Logs\\";
-                    if (!Directory.Exists(m_exePath))
-                        Directory.CreateDirectory(m_exePath);
+                    logFolder = logFolder + "Logs\\";
+                    if (!Directory.Exists(logFolder))
+                        Directory.CreateDirectory(logFolder);
 
                 
                     // The path contains a double backslash, which Windows accepts.
-                    string filename = m_exePath + "\\RALROLIXNetUi.log";
+                    string filename = logFolder + "\\RALROLIXNetUi.log";
 
                     logWriter = new StreamWriter(filename, true);
 
@@ -63,8 +63,8 @@ namespace RALROLIXPresenter.Utils
                         DateTime dt = DateTime.Now;
                         // One zip per calendar day; entries in the same day are told apart by the
                         // time-stamped file name.
-                        string zipFile = m_exePath + "\\AppLog_" + dt.Day + "_" + dt.Month + "_" + dt.Year + ".zip";
-                        string fileToAdd = m_exePath + "\\" + dt.Hour + "_" + dt.Minute + "_" + dt.Second + "_" + dt.Millisecond + "_.log";
+                        string zipFile = logFolder + "\\AppLog_" + dt.Day + "_" + dt.Month + "_" + dt.Year + ".zip";
+                        string fileToAdd = logFolder + "\\" + dt.Hour + "_" + dt.Minute + "_" + dt.Second + "_" + dt.Millisecond + "_.log";
                         // The move is done before zipping so the next write starts a new log; the
                         // final Delete on filename then finds nothing to delete.
                         File.Move(filename, fileToAdd);
