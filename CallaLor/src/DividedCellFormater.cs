@@ -177,14 +177,9 @@ namespace CallaLor
         /// </summary>
         public void Redraw(DataGridView dataGridView, Graphics g)
         {
-            StringFormat sf = new StringFormat();
-            sf.Alignment = StringAlignment.Center;
-            sf.LineAlignment = StringAlignment.Center;
             GraphicsState state = g.Save();
             for (int i = 0; i < dataGridView.Rows.Count; i++)
             {
-                int ColumnIndex = this.ColumnIndex;
-
                 string all = dataGridView.Rows[i].Cells[ColumnIndex].FormattedValue as string;
                 if (all.Length > 3 && all.Substring(0, DivideColumnSpliter.Length) == DivideColumnSpliter)
                 {
@@ -228,7 +223,6 @@ namespace CallaLor
                 }
             }
             g.Restore(state);
-            sf.Dispose();
             
         }
         private void RedrawSeparator(Graphics g, bool isSelected, Rectangle rect, int[] width, string separator)

@@ -116,8 +116,8 @@ namespace CallaLor
                     MaximumWidth = 500,
                     Styles =
                         {
-                            [0] = (DividedCellFormaterInnerCellStyle)new DividedCellFormaterInnerCellStyleBool(),
-                            [2] = (DividedCellFormaterInnerCellStyle)new DividedCellFormaterInnerCellStyleBool()
+                            [0] = new DividedCellFormaterInnerCellStyleBool(),
+                            [2] = new DividedCellFormaterInnerCellStyleBool()
                         }
                 };
                 dividedColumnVideoInput.CopyFromGrid(dataGridView);

@@ -64,13 +64,9 @@ namespace RALROLIXPresenter.Utils
             var bufferSize = inputStream.Length < BUFFER_SIZE ? inputStream.Length : BUFFER_SIZE;
             var buffer = new byte[bufferSize];
             int bytesRead = 0;
-            long bytesWritten = 0;
             while ((bytesRead = inputStream.Read(buffer, 0, buffer.Length)) != 0)
             {
                 outputStream.Write(buffer, 0, bytesRead);
-                // bytesWritten counts whole buffers, not the bytes actually read, and is never
-                // read.
-                bytesWritten += bufferSize;
             }
         }
     }
