@@ -43,8 +43,8 @@ namespace RALROLIXPresenter.ModelInterfaces
             {
                 events.DeviceDiscovered(new RALROLIXDeviceInfo
                 {
-                    ipAddr = device[0], oldIpAddr = "", netMask = device[1], MAC = device[2], gateWay = device[3],
-                    ipMethod = device[4], DevType = device[5], DevName = device[6], DevInterface = device[7],
+                    ipAddr = device[IpField], oldIpAddr = "", netMask = device[NetMaskField], MAC = device[2], gateWay = device[GatewayField],
+                    ipMethod = device[IpMethodField], DevType = device[5], DevName = device[6], DevInterface = device[7],
                     DevNoOfChannels = device[8], DevFwVersion = device[9], DevFwBank = device[10],
                     DevStatus = device[11], DevSignalStatus1 = device[12], DevSignalStatus2 = device[13],
                     DevBitrate1 = device[14], DevBitrate2 = device[15], lastDiscoverTime = DateTimeOffset.Now.ToUnixTimeSeconds()
